@@ -85,16 +85,20 @@ namespace UnityEngine
 	public class MonoBehaviour : Component
 	{
 		/// <summary>
-		/// The stand-in's clock and the calls that Invoke put off until it reaches their time.
+		/// The stand-in's clock, in whole milliseconds so that waits add up exactly, and the calls
+		/// that Invoke put off until it reaches their time.
 		/// </summary>
-		static float time;
-		static readonly List<KeyValuePair<float, Action>> invokes = new List<KeyValuePair<float, Action>> ();
+		static long time;
+		static readonly List<KeyValuePair<long, Action>> invokes = new List<KeyValuePair<long, Action>> ();
 
 		public static void print (object message)
 		{
 			Debug.Log (message);
 		}
 
+		/// <summary>
+		/// Runs the routine through at once: the menus' routines only wait 0 s.
+		/// </summary>
 		public void StartCoroutine (IEnumerator routine)
 		{
 			while (routine.MoveNext ()) {
@@ -104,7 +108,7 @@ namespace UnityEngine
 		public void Invoke (string methodName, float delay)
 		{
 			MethodInfo method = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			invokes.Add (new KeyValuePair<float, Action> (time + delay, () => method.Invoke (this, null)));
+			invokes.Add (new KeyValuePair<long, Action> (time + Milliseconds (delay), () => method.Invoke (this, null)));
 		}
 
 		/// <summary>
@@ -112,11 +116,16 @@ namespace UnityEngine
 		/// </summary>
 		public static void PassTime (float seconds)
 		{
-			time += seconds;
-			foreach (KeyValuePair<float, Action> due in invokes.FindAll (i => i.Key <= time)) {
+			time += Milliseconds (seconds);
+			foreach (KeyValuePair<long, Action> due in invokes.FindAll (i => i.Key <= time)) {
 				invokes.Remove (due);
 				due.Value ();
 			}
+		}
+
+		static long Milliseconds (float seconds)
+		{
+			return (long)Math.Round (seconds * 1000);
 		}
 	}
 

@@ -133,6 +133,9 @@ public class Menu : MonoBehaviour {
 
 		// While the quit dialog is open, none of the menu buttons are drawn or handled.
 		if (!isQuit) {
+			// While the settings panel or the help overlay is open, the main buttons under it are
+			// neither drawn nor handled.
+			if (!SettingBool && !HelpTextureBool) {
 			// Button widths and heights scale with screen height and x with screen width, so
 			// buttons keep their shape on any aspect ratio.
 			if (GUI.Button (new Rect ((SW * 0.400f), (SH * 0.7f), (SH * 0.34f), (SH * 0.26f)), sett, mySkin.customStyles [0])) {
@@ -188,6 +191,7 @@ public class Menu : MonoBehaviour {
 				
 				
 			}
+			}
 		
 			if (HelpTextureBool) {
 
@@ -207,7 +211,6 @@ public class Menu : MonoBehaviour {
 				
 			}
 			
-			// The panel is drawn after the main buttons so it appears on top of them.
 			if (SettingBool) {
 				GUI.DrawTexture (new Rect (((SW * 0.200f)), (SH * 0.300f), SW * 0.600f, SH * 0.50f), SettingBG);
 				

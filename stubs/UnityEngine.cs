@@ -203,10 +203,20 @@ namespace UnityEngine
 			return Button (position, style.name);
 		}
 
+		/// <summary>
+		/// The button that took the latest press: as in the engine, the first one drawn under it.
+		/// </summary>
+		internal static Rect? pressed;
+
+		/// <summary>
+		/// True on the release, when the press and the release were both on this button.
+		/// </summary>
 		static bool Button (Rect position, string shown)
 		{
 			Console.WriteLine ("button " + shown + " " + position);
-			return Input.mouseUp.HasValue && position.Contains (Input.mouseUp.Value);
+			if (Input.mouseDown.HasValue && pressed == null && position.Contains (Input.mouseDown.Value))
+				pressed = position;
+			return Input.mouseUp.HasValue && position.Equals (pressed) && position.Contains (Input.mouseUp.Value);
 		}
 	}
 
@@ -235,7 +245,15 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static string keyDown;
-		public static Vector2? mouseDown;
+		static Vector2? press;
+
+		/// <summary>
+		/// For the host: where the mouse went down in this frame. A new press is not yet taken by any button.
+		/// </summary>
+		public static Vector2? mouseDown {
+			get { return press; }
+			set { press = value; if (value.HasValue) GUI.pressed = null; }
+		}
 		public static Vector2? mouseUp;
 
 		public static bool anyKeyDown { get { return keyDown != null || mouseDown.HasValue; } }

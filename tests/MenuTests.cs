@@ -78,7 +78,7 @@ public class MenuJobs : SceneTest
 	{
 		Scene scene = Start ("Menu");
 		Assert.Contains ("draw settingsbg", Play (scene, "click 634 597"));
-		Play (scene, "click 463 430", "");
+		Assert.DoesNotContain ("load level", Play (scene, "click 515 430", ""));
 		Assert.Equal ("False", PlayerPrefs.GetString ("MusicOn"));
 		Assert.Equal (0, AudioListener.volume);
 		Assert.Contains ("button musicOff", Play (scene, "click 802 430"));
@@ -211,12 +211,14 @@ public class BothMenus : SceneTest
 		Assert.DoesNotContain ("sound", shown);
 	}
 
-	[Fact]
-	public void Menu22Help_ClosesOnAClick_ThatPressesNoButtonBeneath ()
+	[Theory]
+	[InlineData ("Menu", "click 1180 68", "click 172 597")]
+	[InlineData ("Menu22", "click 896 430", "click 396 430")]
+	public void Help_ClosesOnAClick_ThatPressesNoButtonBeneath (string menuName, string help, string share)
 	{
-		Scene scene = Start ("Menu22");
-		Play (scene, "click 896 430");
-		Assert.DoesNotContain ("open URL", Play (scene, "click 396 430", "wait 0.4"));
+		Scene scene = Start (menuName);
+		Play (scene, help);
+		Assert.DoesNotContain ("open URL", Play (scene, share, "wait 0.4"));
 	}
 
 	[Fact]

@@ -31,7 +31,7 @@ public class Menu22 : MonoBehaviour {
     public Texture title;
     public Texture Logo_text;
     bool SettingBool;
-    bool Buttons_False = true;
+    bool ButtonsShown = true;
     bool HelpTextureBool;
     Texture   texTryMe;
     public AudioClip buttonClick;
@@ -144,14 +144,14 @@ public class Menu22 : MonoBehaviour {
 		    }
 	      if(Menu22.isQuit == false)
 		  {
-		    if(Buttons_False == true)
+		    if(ButtonsShown == true)
 			{
 	        
 			  // The skin must have at least 11 custom styles, because indexes up to 10 are used.
 			  if (GUI.Button(new Rect(SW * 0.21f, SH * 0.33f, SW * 0.2f, SH * 0.14f),sett, mySkin.customStyles[2]))
 		           {
 				     SettingBool = true;
-				     Buttons_False = false;
+				     ButtonsShown = false;
 					 
 		                if(PlayerPrefs.GetString("SoundOn")== "True")
 				      audio.PlayOneShot(buttonClick, 2);
@@ -160,7 +160,7 @@ public class Menu22 : MonoBehaviour {
 			  if (GUI.Button(new Rect(SW * 0.6f, SH * 0.527f, SW * 0.2f, SH * 0.14f),helpBtn,mySkin.customStyles[5]))
 		           {
 			          HelpTextureBool = true;
-			           Buttons_False = false;
+			           ButtonsShown = false;
 					   
 		                if(PlayerPrefs.GetString("SoundOn")== "True")
 				      audio.PlayOneShot(buttonClick, 2);
@@ -238,7 +238,7 @@ public class Menu22 : MonoBehaviour {
 				if (GUI.Button(new Rect(SW * 0.6f, SH * 0.27f, SW * 0.05f, SH * 0.05f), Close_Btn,mySkin.customStyles[8]))
 		           {
 				   SettingBool = false;
-				   Buttons_False = true;
+				   ButtonsShown = true;
 				   print("Press ho raha haiiiiiiiiiiii");
 				   if(PlayerPrefs.GetString("SoundOn")== "True")
 				     audio.PlayOneShot(buttonClick, 2);
@@ -274,7 +274,7 @@ public class Menu22 : MonoBehaviour {
 	public void Button_true()
 	  {
 	 
-	   Buttons_False = true;
+	   ButtonsShown = true;
 	       
 	  }
 	  
